@@ -136,12 +136,12 @@ namespace sharpRupi
             { first_time = false; } else { first_time = true; }
 
             // Validar esta ok bios file
-            if (!string.IsNullOrEmpty(biosLocation) && File.Exists(biosLocation))
-            { first_time = false; } else { first_time = true; }
+            if (string.IsNullOrEmpty(biosLocation) || !File.Exists(biosLocation))
+            { first_time = true; }
 
             // Validar esta ok bios file sound
-            if (!string.IsNullOrEmpty(soundBiosLocation) && File.Exists(soundBiosLocation))
-            { first_time = false; } else { first_time = true; }
+            if (string.IsNullOrEmpty(soundBiosLocation) || !File.Exists(soundBiosLocation))
+            { first_time = true; }
         }
 
         private static void ExtractDataFromRes()
@@ -224,6 +224,7 @@ namespace sharpRupi
             // must already be extracted.
             VerifyRupi();
             VerifyIni();
+            VerifyCFG();
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
