@@ -16,16 +16,16 @@ namespace SharpRupi.Tests
     {
         private static readonly string output = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string logPath = Path.Combine(output, "loopymse.log");
+        private static readonly Type mainClass = typeof(mainFRM).Assembly.GetType("sharpRupi.MainClass");
 
         private static object CallMainClass(string method, params object[] args)
         {
-            Type mainClass = typeof(mainFRM).Assembly.GetType("sharpRupi.MainClass");
             return mainClass.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
         }
 
         private static bool FirstTime()
         {
-            return (bool)typeof(mainFRM).Assembly.GetType("sharpRupi.MainClass").GetField("first_time").GetValue(null);
+            return (bool)mainClass.GetField("first_time").GetValue(null);
         }
 
         private static string NewFolder()
@@ -132,6 +132,14 @@ namespace SharpRupi.Tests
                     File.ReadAllLines(Path.Combine(output, "zRupi.cfg")));
                 Assert.True(Find<Panel>(form, "panelGames").Visible);
             }
+        }
+
+        [Fact]
+        public void CoverIsTheTitleThatTheRomNameHoldsElseCasioLoopy()
+        {
+            MethodInfo coverName = typeof(mainFRM).GetMethod("CoverName", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.Equal("Lupiton's-Wonder-Palette", coverName.Invoke(null, new object[] { "/roms/LUPITONS WONDER PALETTE (J).bin" }));
+            Assert.Equal("casio-loopy", coverName.Invoke(null, new object[] { "/roms/test.bin" }));
         }
 
         [Fact]
