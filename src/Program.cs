@@ -49,9 +49,8 @@ namespace sharpRupi
             string filePath = Path.Combine(startupPath, fileName);
             if (!File.Exists(filePath))
             {
-                // loopymse.ini is normally written by ExtractDataFromRes just before this check,
-                // so this branch only runs when that copy landed somewhere other than the startup
-                // folder.
+                // loopymse.ini is written by ExtractDataFromRes into this folder just before this
+                // check, so this branch only runs when that copy is gone by then.
                 RunRupiFirstTime();
             }
         }
@@ -146,11 +145,12 @@ namespace sharpRupi
 
         private static void ExtractDataFromRes()
         {
-            string saveFolder = "LoopyMSE.exe";
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            string saveFolder = Path.Combine(folder, "LoopyMSE.exe");
             string resourcePath = "SharpRupi.LoopyMSE.exe";
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            // Relative names resolve against the process's current directory, not
-            // Application.StartupPath. A file that already exists is kept as is and never
+            // The files go into the program's folder, where the checks and RunRupiFirstTime look,
+            // whatever the current directory. A file that already exists is kept as is and never
             // overwritten, so a user-edited copy survives restarts.
             if (!File.Exists(saveFolder))
             {
@@ -175,7 +175,7 @@ namespace sharpRupi
             }
 
             //gamecontrollerdb.txt
-            saveFolder = "gamecontrollerdb.txt";
+            saveFolder = Path.Combine(folder, "gamecontrollerdb.txt");
             resourcePath = "SharpRupi.gamecontrollerdb.txt";
             if (!File.Exists(saveFolder))
             {
@@ -196,7 +196,7 @@ namespace sharpRupi
             }
 
             //loopymse.ini
-            saveFolder = "loopymse.ini";
+            saveFolder = Path.Combine(folder, "loopymse.ini");
             resourcePath = "SharpRupi.loopymse.ini";
             if (!File.Exists(saveFolder))
             {

@@ -56,16 +56,19 @@ namespace SharpRupi.Tests
             return File.ReadAllText(path);
         }
 
-        [Fact]
-        public void StartFromEmptyFolderExtractsFilesWritesConfigAndRunsEmulatorWithoutRom()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void StartFromEmptyFolderExtractsFilesWritesConfigAndRunsEmulatorWithoutRom(bool fromOtherFolder)
         {
             string folder = NewFolder();
+            string workingFolder = fromOtherFolder ? NewFolder() : folder;
             foreach (string file in Directory.GetFiles(output, "SharpRupi.exe*").Concat(Directory.GetFiles(output, "System.*.dll")))
             {
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             }
 
-            using (Process program = Process.Start(new ProcessStartInfo("mono", "SharpRupi.exe") { WorkingDirectory = folder, UseShellExecute = false }))
+            using (Process program = Process.Start(new ProcessStartInfo("mono", Path.Combine(folder, "SharpRupi.exe")) { WorkingDirectory = workingFolder, UseShellExecute = false }))
             {
                 try
                 {
