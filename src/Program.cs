@@ -16,8 +16,8 @@ namespace sharpRupi
                 "ROM_PATH=",
                 "BIOS_LOCATION=",
                 "SOUNDBIOS_LOCATION=",
-                $"FULLSCREEN= ",
-                $"INTEGER_SCALING="
+                "FULLSCREEN= ",
+                "INTEGER_SCALING="
             };
 
             // Every key is written with an empty value, so a fresh file reads back as empty paths
