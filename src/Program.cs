@@ -146,13 +146,13 @@ namespace sharpRupi
         private static void ExtractDataFromRes()
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            string saveFolder = Path.Combine(folder, "LoopyMSE.exe");
+            string savePath = Path.Combine(folder, "LoopyMSE.exe");
             string resourcePath = "SharpRupi.LoopyMSE.exe";
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
             // The files go into the program's folder, where the checks and RunRupiFirstTime look,
             // whatever the current directory. A file that already exists is kept as is and never
             // overwritten, so a user-edited copy survives restarts.
-            if (!File.Exists(saveFolder))
+            if (!File.Exists(savePath))
             {
                 // Manifest resource names are the root namespace plus the file name. A renamed or
                 // unembedded file returns null and lands in the throw below.
@@ -160,7 +160,7 @@ namespace sharpRupi
                 {
                     if (stream != null)
                     {
-                        using (var fileStream = new FileStream(saveFolder, FileMode.Create, FileAccess.Write))
+                        using (var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write))
                         {
                             stream.CopyTo(fileStream);
                         }
@@ -175,15 +175,15 @@ namespace sharpRupi
             }
 
             //gamecontrollerdb.txt
-            saveFolder = Path.Combine(folder, "gamecontrollerdb.txt");
+            savePath = Path.Combine(folder, "gamecontrollerdb.txt");
             resourcePath = "SharpRupi.gamecontrollerdb.txt";
-            if (!File.Exists(saveFolder))
+            if (!File.Exists(savePath))
             {
                 using (Stream? stream = assembly.GetManifestResourceStream(resourcePath))
                 {
                     if (stream != null)
                     {
-                        using (var fileStream = new FileStream(saveFolder, FileMode.Create, FileAccess.Write))
+                        using (var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write))
                         {
                             stream.CopyTo(fileStream);
                         }
@@ -196,15 +196,15 @@ namespace sharpRupi
             }
 
             //loopymse.ini
-            saveFolder = Path.Combine(folder, "loopymse.ini");
+            savePath = Path.Combine(folder, "loopymse.ini");
             resourcePath = "SharpRupi.loopymse.ini";
-            if (!File.Exists(saveFolder))
+            if (!File.Exists(savePath))
             {
                 using (Stream? stream = assembly.GetManifestResourceStream(resourcePath))
                 {
                     if (stream != null)
                     {
-                        using (var fileStream = new FileStream(saveFolder, FileMode.Create, FileAccess.Write))
+                        using (var fileStream = new FileStream(savePath, FileMode.Create, FileAccess.Write))
                         {
                             stream.CopyTo(fileStream);
                         }
