@@ -28,8 +28,7 @@ namespace sharpRupi
         private static void VerifyCFG()
         {
             string fileName = "zRupi.cfg";
-            string startupPath = Application.StartupPath;
-            string filePath = Path.Combine(startupPath, fileName);
+            string filePath = Path.Combine(Application.StartupPath, fileName);
 
             if (!File.Exists(filePath))
             {
@@ -45,8 +44,7 @@ namespace sharpRupi
         private static void VerifyIni()
         {
             string fileName = "loopymse.ini";
-            string startupPath = Application.StartupPath;
-            string filePath = Path.Combine(startupPath, fileName);
+            string filePath = Path.Combine(Application.StartupPath, fileName);
             if (!File.Exists(filePath))
             {
                 // loopymse.ini is written by ExtractDataFromRes into this folder just before this
@@ -59,8 +57,7 @@ namespace sharpRupi
         {
             ExtractDataFromRes();
             string fileName = "LoopyMSE.exe";
-            string startupPath = Application.StartupPath;
-            string filePath = Path.Combine(startupPath, fileName);
+            string filePath = Path.Combine(Application.StartupPath, fileName);
             if (!File.Exists(filePath))
             {
                 MessageBox.Show(fileName + " is mandatory. Just put the exe in same folder as this app.");
